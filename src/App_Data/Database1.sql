@@ -1,0 +1,3 @@
+CREATE TABLE Admin (Username TEXT NOT NULL PRIMARY KEY, Password TEXT);
+CREATE TABLE Register (Name TEXT, Email TEXT, Password TEXT, Username TEXT NOT NULL PRIMARY KEY);
+CREATE TABLE ideainfo (Id INTEGER PRIMARY KEY AUTOINCREMENT, Title TEXT, Paragraph TEXT, Uname TEXT REFERENCES Register (Username));
