@@ -42,7 +42,7 @@ namespace MvcApplication1.Controllers
             var file = Request.Files[0];
             if (file.FileName != "")
             {
-                file.SaveAs(Server.MapPath("~\\Files\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Files/" + Path.GetFileName(file.FileName)));
             }
             try
             {
