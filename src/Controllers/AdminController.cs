@@ -8,10 +8,18 @@ namespace MvcApplication1.Controllers
     public class AdminController : Controller
     {
         private IAdminRepository repo;
-        public static int choice; 
+        public int choice { get { return (int?)Session["choice"] ?? 0; } set { Session["choice"] = value; } }
         public AdminController(IAdminRepository obj)
         {
             repo = obj;
+        }
+
+        //ONLY A SIGNED-IN ADMIN REACHES THE PAGES PAST SIGN-IN
+        protected override void OnAuthorization(AuthorizationContext filterContext)
+        {
+            string action = filterContext.ActionDescriptor.ActionName;
+            if (Session["Admin"] == null && action != "ASignin" && action != "Submit" && action != "LoginCheck" && action != "Logout")
+                filterContext.Result = RedirectToAction("ASignin");
         }
 
         public ActionResult ASignin()
@@ -23,7 +31,10 @@ namespace MvcApplication1.Controllers
         {
             bool r = repo.save(a);
             if (r)
+            {
+                Session["Admin"] = a.Username;
                 return RedirectToAction("AHome");
+            }
             else
                 return RedirectToAction("ASignin");
         }
@@ -32,7 +43,10 @@ namespace MvcApplication1.Controllers
         {
             bool r = repo.check(a);
             if (r)
+            {
+                Session["Admin"] = a.Username;
                 return RedirectToAction("AHome");
+            }
             else
                 return RedirectToAction("ASignin");
         }
@@ -46,7 +60,8 @@ namespace MvcApplication1.Controllers
         {
             if (Request != null)
             {
-                repo.add(a);
+                if (!repo.add(a))
+                    return RedirectToAction("Add");
             }
             else
             {
@@ -95,7 +110,7 @@ namespace MvcApplication1.Controllers
         public JsonResult ideasSearch(string id) {
             List<Ideas> ideasList = new List<Ideas>();
             List<ideainfo> lIf = new List<ideainfo>();
-            if (choice == 1)
+            if (choice == 1 || choice == 3)
             {
                  lIf= repo.searchIdeas1n3();
                 foreach (ideainfo i in lIf)
@@ -140,8 +155,9 @@ namespace MvcApplication1.Controllers
                 }
             }
             if (id == 3) {
-
-                repo.searchCriteria3();
+                foreach (ideainfo i in repo.searchCriteria3()) {
+                    l.Add(i.Title);
+                }
             }
             return Json(l, JsonRequestBehavior.AllowGet);
         }
@@ -154,6 +170,7 @@ namespace MvcApplication1.Controllers
         //---------------------------------------------------------SIGNOUT FROM ADMIN HOME PAGE---------------------------------------
 
         public ActionResult Logout() {
+            Session.Remove("Admin");
             return RedirectToAction("ASignin");
         }
 

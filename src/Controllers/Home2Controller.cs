@@ -10,7 +10,7 @@ namespace MvcApplication1.Controllers
     {
         private IBideas repo;
      
-        public static string Uname;
+        public string Uname { get { return (string)Session["Uname"]; } set { Session["Uname"] = value; } }
 
         public Home2Controller(IBideas obj)
         {
@@ -25,6 +25,8 @@ namespace MvcApplication1.Controllers
             if (Request != null)
             {
                 Uname = repo.save(r);
+                if (Uname == null)
+                    return View("~/Views/Home/Login.cshtml");
                 ViewBag.ideas = null;
              
             }
@@ -38,6 +40,8 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ViewResult submit()
         {
+            if (Uname == null)
+                return View("~/Views/Home/Signin.cshtml");
             string fileContent=null;
             var file = Request.Files[0];
             if (file.FileName != "")
@@ -77,7 +81,7 @@ namespace MvcApplication1.Controllers
         {
             String t = Request["Title"];
             String p = Request["Paragraph"];
-            ViewBag.ideas = repo.update(id, t, p);
+            ViewBag.ideas = repo.update(id, t, p, Uname);
             return View ("~/Views/Home2/RegisterSave.cshtml");
         }
 
@@ -86,7 +90,7 @@ namespace MvcApplication1.Controllers
         [HttpPost]
         public ViewResult del(int id)
         {
-            ViewBag.ideas = repo.delete(id);
+            ViewBag.ideas = repo.delete(id, Uname);
             return View("~/Views/Home2/RegisterSave.cshtml");
         }
 

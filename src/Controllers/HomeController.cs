@@ -59,6 +59,7 @@ namespace MvcApplication1.Controllers
         
         public ActionResult LogOut()
         {
+            Session.Remove("Uname");
             return RedirectToAction("Signin");
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 
 namespace MvcApplication1.Models
 {
@@ -12,6 +13,7 @@ namespace MvcApplication1.Models
             bool return_value = false;
                 using (Database1Entities3 DB = new Database1Entities3())
                 {
+                    admin.Password = Crypto.HashPassword(admin.Password ?? "");
                     DB.Admins.Add(admin);
                     try
                     {
@@ -36,7 +38,7 @@ namespace MvcApplication1.Models
 
                 for (int i = 0; i < adminInvo.Count; i++)
                 {
-                    if (admin.Username==adminInvo[i].Username && admin.Password==adminInvo[i].Password)
+                    if (admin.Username==adminInvo[i].Username && Crypto.VerifyHashedPassword(adminInvo[i].Password, admin.Password ?? ""))
                     {
                         return_value = true;
                     }
@@ -46,20 +48,23 @@ namespace MvcApplication1.Models
             return return_value;
         }
 
-        public void add(Register admin)
+        public bool add(Register admin)
         {
             using (Database1Entities3 DB = new Database1Entities3())
             {
+                admin.Password = Crypto.HashPassword(admin.Password ?? "");
                 DB.Registers.Add(admin);
                 try
                 {
                     DB.SaveChanges();                   
+                    return true;
                 }
                 catch (Exception e)
                 {
                     Console.WriteLine(e);
                 }
             }
+            return false;
         }
 
 
@@ -77,13 +82,12 @@ namespace MvcApplication1.Models
                     try
                     {
                         DB.SaveChanges();
+                        flag = true;
                     }
                     catch (Exception e)
                     {
                         Console.WriteLine(e);
                     }
-
-                    flag = true;
                 }
             }
             return flag;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 
 namespace MvcApplication1.Models
 {
@@ -11,6 +12,7 @@ namespace MvcApplication1.Models
         {
             using (Database1Entities3 MyMvcDB = new Database1Entities3())
             {
+                register.Password = Crypto.HashPassword(register.Password ?? "");
                 MyMvcDB.Registers.Add(register);
                 try
                 {
@@ -19,6 +21,7 @@ namespace MvcApplication1.Models
                 catch(Exception e)
                 {
                     Console.WriteLine(e);
+                    return null;
                 }
             }
             return register.Username;
@@ -37,11 +40,13 @@ namespace MvcApplication1.Models
              }
         }
 
-        public List<ideainfo> update(int id, string title, string paragraph)
+        public List<ideainfo> update(int id, string title, string paragraph, string uname)
         {
             using (Database1Entities3 MyMvcDB = new Database1Entities3())
             {
                 var ideaObj = MyMvcDB.ideainfoes.Find(id);
+                if (ideaObj == null || ideaObj.Uname != uname)
+                    return null;
                 ideaObj.Title = title;
                 ideaObj.Paragraph = paragraph;
                 MyMvcDB.SaveChanges();
@@ -51,14 +56,14 @@ namespace MvcApplication1.Models
             }
         }
 
-        public List<ideainfo> delete(int id)
+        public List<ideainfo> delete(int id, string uname)
         {
             var ideadb = new Database1Entities3();
 
             try
             {                
                 var idea = ideadb.ideainfoes.Find(id);
-                if (idea != null)
+                if (idea != null && idea.Uname == uname)
                 {
                     string name = idea.Uname;
                     try
@@ -91,7 +96,7 @@ namespace MvcApplication1.Models
                 var registervalue = MyMvcDB.Registers.FirstOrDefault(x => x.Username == uname);
                 if (registervalue != null)
                 {
-                    if (registervalue.Password == pass)
+                    if (Crypto.VerifyHashedPassword(registervalue.Password, pass ?? ""))
                     {
                         value = MyMvcDB.Registers.FirstOrDefault(x=> x.Username == uname).ideainfoes.ToList();
 

@@ -7,7 +7,7 @@ namespace MvcApplication1.Models
     {
         bool save(Admin admin);
         bool check(Admin admin);
-        void add(Register admin);
+        bool add(Register admin);
         bool delete(Admin admin);
         List<Register> getlist();
         List<Admin> getAdminlist();
