@@ -163,7 +163,7 @@ namespace MvcApplication1.Controllers
         }
 
         public ActionResult delete2(int id) {
-            repo.delete3(id);
+            repo.deleteIdea(id);
             return View("~/Views/Admin/Adminrepository.cshtml");
         }
 

@@ -34,11 +34,11 @@ namespace MvcApplication1.Models
 
             using (Database1Entities3 DB = new Database1Entities3())
             {
-                List<Admin> adminInvo = DB.Admins.ToList();
+                List<Admin> admins = DB.Admins.ToList();
 
-                for (int i = 0; i < adminInvo.Count; i++)
+                for (int i = 0; i < admins.Count; i++)
                 {
-                    if (admin.Username==adminInvo[i].Username && Crypto.VerifyHashedPassword(adminInvo[i].Password, admin.Password ?? ""))
+                    if (admin.Username==admins[i].Username && Crypto.VerifyHashedPassword(admins[i].Password, admin.Password ?? ""))
                     {
                         return_value = true;
                     }
@@ -48,12 +48,12 @@ namespace MvcApplication1.Models
             return return_value;
         }
 
-        public bool add(Register admin)
+        public bool add(Register register)
         {
             using (Database1Entities3 DB = new Database1Entities3())
             {
-                admin.Password = Crypto.HashPassword(admin.Password ?? "");
-                DB.Registers.Add(admin);
+                register.Password = Crypto.HashPassword(register.Password ?? "");
+                DB.Registers.Add(register);
                 try
                 {
                     DB.SaveChanges();                   
@@ -96,17 +96,17 @@ namespace MvcApplication1.Models
 
         public List<Register> getlist()
         {
-            var form = new Database1Entities3();
+            var DB = new Database1Entities3();
           
-            List<Register> registervalue = form.Registers.ToList();
+            List<Register> registervalue = DB.Registers.ToList();
             return registervalue;
         }
 
         public List<Admin> getAdminlist()
         {
-            var form = new Database1Entities3();
+            var DB = new Database1Entities3();
 
-            List<Admin> registervalue = form.Admins.ToList();
+            List<Admin> registervalue = DB.Admins.ToList();
             return registervalue;
         }
 
@@ -121,13 +121,13 @@ namespace MvcApplication1.Models
             return i;
         }
 
-        public List<ideainfo> searchIdeas2(string id)
+        public List<ideainfo> searchIdeas2(string username)
         {
             List<ideainfo> i = new List<ideainfo>();
 
             using (Database1Entities3 MyMvcDB = new Database1Entities3())
             {
-                i = MyMvcDB.Registers.FirstOrDefault(x => x.Username == id).ideainfoes.ToList();
+                i = MyMvcDB.Registers.FirstOrDefault(x => x.Username == username).ideainfoes.ToList();
        
             }
             return i;
@@ -157,7 +157,7 @@ namespace MvcApplication1.Models
         }
 
 
-        public List<ideainfo> delete3(int id)
+        public List<ideainfo> deleteIdea(int id)
         {
             var ideadb = new Database1Entities3();
 

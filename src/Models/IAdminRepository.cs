@@ -7,14 +7,14 @@ namespace MvcApplication1.Models
     {
         bool save(Admin admin);
         bool check(Admin admin);
-        bool add(Register admin);
+        bool add(Register register);
         bool delete(Admin admin);
         List<Register> getlist();
         List<Admin> getAdminlist();
         List<ideainfo> searchIdeas1n3();
-        List<ideainfo> searchIdeas2(string id);
+        List<ideainfo> searchIdeas2(string username);
         List<Register> searchCriteria2();
         List<ideainfo> searchCriteria3();
-        List<ideainfo> delete3(int id);
+        List<ideainfo> deleteIdea(int id);
     }
 }

@@ -4,11 +4,11 @@ namespace MvcApplication1.Models
 {
     public class Ideas
     {
-        public Ideas(string p1, string p2, string p3)
+        public Ideas(string title, string paragraph, string uname)
         {
-            Title = p1;
-            Paragraph = p2;
-            Uname = p3;
+            Title = title;
+            Paragraph = paragraph;
+            Uname = uname;
         }
 
         public string Title { get; set; }
