@@ -98,16 +98,14 @@ namespace MvcApplication1.Models
         {
             var DB = new Database1Entities3();
           
-            List<Register> registervalue = DB.Registers.ToList();
-            return registervalue;
+            return DB.Registers.ToList();
         }
 
         public List<Admin> getAdminlist()
         {
             var DB = new Database1Entities3();
 
-            List<Admin> registervalue = DB.Admins.ToList();
-            return registervalue;
+            return DB.Admins.ToList();
         }
 
         public List<ideainfo> searchIdeas1n3()
@@ -170,8 +168,7 @@ namespace MvcApplication1.Models
                     ideadb.ideainfoes.Remove(idea);
                     ideadb.SaveChanges();
            
-                    var rowValue = ideadb.Registers.FirstOrDefault(x => x.Username == name).ideainfoes.ToList();
-                    return rowValue;
+                    return ideadb.Registers.FirstOrDefault(x => x.Username == name).ideainfoes.ToList();
                 }
             }
             finally

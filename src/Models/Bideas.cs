@@ -34,9 +34,7 @@ namespace MvcApplication1.Models
                 MyMvcDB.ideainfoes.Add(idea);
                 MyMvcDB.SaveChanges();
 
-                var rowValue = MyMvcDB.Registers.FirstOrDefault(x => x.Username == idea.Uname).ideainfoes.ToList();
-
-                return rowValue;
+                return MyMvcDB.Registers.FirstOrDefault(x => x.Username == idea.Uname).ideainfoes.ToList();
              }
         }
 
@@ -51,8 +49,7 @@ namespace MvcApplication1.Models
                 ideaObj.Paragraph = paragraph;
                 MyMvcDB.SaveChanges();
    
-                var rowValue = MyMvcDB.Registers.FirstOrDefault(x => x.Username == ideaObj.Uname).ideainfoes.ToList();
-                return rowValue;
+                return MyMvcDB.Registers.FirstOrDefault(x => x.Username == ideaObj.Uname).ideainfoes.ToList();
             }
         }
 
@@ -76,8 +73,7 @@ namespace MvcApplication1.Models
                     }
 
 
-                    var rowValue = ideadb.Registers.FirstOrDefault(x => x.Username == name).ideainfoes.ToList();
-                    return rowValue;
+                    return ideadb.Registers.FirstOrDefault(x => x.Username == name).ideainfoes.ToList();
                 }
             }finally
             {
@@ -90,7 +86,6 @@ namespace MvcApplication1.Models
 
         public List<ideainfo> signIn(string uname, string pass)
         {
-            List<ideainfo> value = new List<ideainfo>();
             using (Database1Entities3 MyMvcDB = new Database1Entities3())
             {
                 var registervalue = MyMvcDB.Registers.FirstOrDefault(x => x.Username == uname);
@@ -98,9 +93,7 @@ namespace MvcApplication1.Models
                 {
                     if (Crypto.VerifyHashedPassword(registervalue.Password, pass ?? ""))
                     {
-                        value = MyMvcDB.Registers.FirstOrDefault(x=> x.Username == uname).ideainfoes.ToList();
-
-                        return value;
+                        return MyMvcDB.Registers.FirstOrDefault(x=> x.Username == uname).ideainfoes.ToList();
                     }
                     return null;
                 }
