@@ -102,11 +102,11 @@ namespace MvcApplication1.Controllers
             un = Request["Username"];
             pw = Request["Password"];
 
-            if (repo.signIn(un, pw) == null)
+            ViewBag.ideas = repo.signIn(un, pw);
+            if (ViewBag.ideas == null)
             {
                 return View("~/Views/Home/Signin.cshtml");
             }
-            ViewBag.ideas = repo.signIn(un, pw);
             Uname = un;
             return View("~/Views/Home2/RegisterSave.cshtml");
         }

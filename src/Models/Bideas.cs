@@ -93,7 +93,7 @@ namespace MvcApplication1.Models
                 {
                     if (Crypto.VerifyHashedPassword(registervalue.Password, pass ?? ""))
                     {
-                        return MyMvcDB.Registers.FirstOrDefault(x=> x.Username == uname).ideainfoes.ToList();
+                        return registervalue.ideainfoes.ToList();
                     }
                     return null;
                 }
